@@ -27,7 +27,7 @@ namespace PrinterUpload
         {
             InitializeComponent();
             cboModal.DataSource = ModalCommand();
-            cboModal.DisplayMember = "Modal";
+            cboModal.DisplayMember = "Mode";
             cboModal.ValueMember = "Text";
             cboModal.SelectedIndex = 0;
             bps1.SelectedIndex = 2;
@@ -59,13 +59,13 @@ namespace PrinterUpload
 
         bool IsUsb(string port)
         {
-            string s = port.Substring(3);
+            string s = port.Substring(port.TrimEnd("0123456789".ToCharArray()).Length);
             return Convert.ToInt16(s) > 2;
         }
 
         bool IsCom(string port)
         {
-            string s = port.Substring(3);
+            string s = port.Substring(port.TrimEnd("0123456789".ToCharArray()).Length);
             return Convert.ToInt16(s) < 8;
         }
 
