@@ -15,6 +15,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     char entry[1024];
     dictionary *ini = load(path);
     FILE *file;
+    long written = 0;
     if (!ini)
         ini = dictionary_new(0);
     snprintf(entry, sizeof entry, "%s:%s", section, key);
@@ -24,10 +25,10 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     if (file)
     {
         iniparser_dump_ini(ini, file);
-        fclose(file);
+        written = fclose(file) == 0;
     }
     iniparser_freedict(ini);
-    return file != NULL;
+    return written;
 }
 
 int GetPrivateProfileString(const char *section, const char *key, const char *def, char *retval, int size, const char *path)
