@@ -173,6 +173,22 @@ namespace PrinterUpload.Tests
                 at += part.Length + 20;
             }
             Assert.Equal(at, sent.Length);
+
+            Find<CheckBox>("checkBox1").Checked = false;
+            int shown = 0;
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 200 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                {
+                    shown++;
+                    box.Close();
+                }
+            };
+            close.Start();
+            Find<Button>("button2").PerformClick();
+            close.Dispose();
+            Assert.Equal(1, shown);
         }
 
         [Fact]

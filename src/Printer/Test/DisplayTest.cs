@@ -500,17 +500,27 @@ namespace PrinterUpload
 
         private void button2_Click(object sender, EventArgs e)
         {
-            PortComm port = NewCommon();
-            foreach (DataRow dr in PageCode().Rows)
+            PortComm port = null;
+            try
             {
-                port.SendData(new byte[] { 12 });
-                port.SendData(Center(dr[1].ToString()));
-                port.SendData(new byte[] { 0x1f, 0x24, 0x01, 0x02 });
-                byte[] cmd = (byte[])dr[2];
-                port.SendData(cmd);
-                System.Threading.Thread.Sleep(4000);
+                port = NewCommon();
+                foreach (DataRow dr in PageCode().Rows)
+                {
+                    port.SendData(new byte[] { 12 });
+                    port.SendData(Center(dr[1].ToString()));
+                    port.SendData(new byte[] { 0x1f, 0x24, 0x01, 0x02 });
+                    byte[] cmd = (byte[])dr[2];
+                    port.SendData(cmd);
+                    System.Threading.Thread.Sleep(4000);
+                }
+                port.Close();
             }
-            port.Close();
+            catch (Exception ex)
+            {
+                if (port != null)
+                    port.Close();
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void DisplayTest_FormClosing(object sender, FormClosingEventArgs e)
