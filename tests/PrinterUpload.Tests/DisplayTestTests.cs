@@ -42,6 +42,14 @@ namespace PrinterUpload.Tests
             }
         }
 
+        int CloseMessageBoxes()
+        {
+            Form[] boxes = Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray();
+            foreach (Form box in boxes)
+                box.Invoke(new MethodInvoker(box.Close));
+            return boxes.Length;
+        }
+
         static long Length()
         {
             return new FileInfo(Received).Length;
@@ -96,8 +104,7 @@ namespace PrinterUpload.Tests
             Assert.False(Find<Button>("btExit").Enabled);
             WaitFor(() => run.Text == "Test", 60);
             WaitFor(() => Application.OpenForms.Count > 1, 5);
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                box.Invoke(new MethodInvoker(box.Close));
+            CloseMessageBoxes();
             WaitFor(() => Application.OpenForms.Count == 1, 5);
             Assert.True(Find<Button>("btExit").Enabled && Find<Button>("btLightAll").Enabled && Find<Button>("btRefresh").Enabled);
 
@@ -177,14 +184,7 @@ namespace PrinterUpload.Tests
             Find<CheckBox>("checkBox1").Checked = false;
             int shown = 0;
             System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 200 };
-            close.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                {
-                    shown++;
-                    box.Close();
-                }
-            };
+            close.Tick += (s, e) => shown += CloseMessageBoxes();
             close.Start();
             Find<Button>("button2").PerformClick();
             close.Dispose();
