@@ -8,7 +8,7 @@ namespace PrinterUpload
     public class PortComm
     {
         private SerialPort serPort;
-        private SerialDataReceivedEventHandler h;
+        private SerialDataReceivedEventHandler dataReceived;
         private byte [] aPageData = new byte[ 4102 ];
         private bool receiveOvered = false;
         
@@ -44,20 +44,20 @@ namespace PrinterUpload
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                h = (SerialDataReceivedEventHandler)Delegate.Combine(h, value);
+                dataReceived = (SerialDataReceivedEventHandler)Delegate.Combine(dataReceived, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                h = (SerialDataReceivedEventHandler)Delegate.Remove(h, value);
+                dataReceived = (SerialDataReceivedEventHandler)Delegate.Remove(dataReceived, value);
             }
         }
 
         private void serPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            if (h != null)
+            if (dataReceived != null)
             {
-                h(sender, e);
+                dataReceived(sender, e);
             }
         }
 
