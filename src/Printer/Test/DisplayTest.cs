@@ -160,7 +160,7 @@ namespace PrinterUpload
             btRefresh.Enabled = false;
             SetTempValues();
         }
-        void Compleate()
+        void Complete()
         {
             btExit.Enabled = true;
             btLightAll.Enabled = true;
@@ -199,7 +199,7 @@ namespace PrinterUpload
             else
             {
                 td.Abort();
-                Compleate();
+                Complete();
             }
         }
         void threadTest()
@@ -207,7 +207,7 @@ namespace PrinterUpload
             RunTest();
             this.Invoke(new EventHandler((d, ex) =>
             {
-                Compleate();
+                Complete();
             }));
             MessageBox.Show("test finish");
         }
