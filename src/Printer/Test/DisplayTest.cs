@@ -402,14 +402,14 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 01",true);
+                NewPortComm().SendData("1b 20 01",true);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
         }
-        public PortComm NewCommon()
+        public PortComm NewPortComm()
         {
             if (checkBox1.Checked)
             {
@@ -427,7 +427,7 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 02",true);
+                NewPortComm().SendData("1b 20 02",true);
             }
             catch (Exception ex)
             {
@@ -439,7 +439,7 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 03",true);
+                NewPortComm().SendData("1b 20 03",true);
             }
             catch (Exception ex)
             {
@@ -451,7 +451,7 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 04",true);
+                NewPortComm().SendData("1b 20 04",true);
             }
             catch (Exception ex)
             {
@@ -463,7 +463,7 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 05",true);
+                NewPortComm().SendData("1b 20 05",true);
             }
             catch (Exception ex)
             {
@@ -475,7 +475,7 @@ namespace PrinterUpload
         {
             try
             {
-                NewCommon().SendData("1b 20 06",true);
+                NewPortComm().SendData("1b 20 06",true);
             }
             catch (Exception ex)
             {
@@ -489,7 +489,7 @@ namespace PrinterUpload
             {
                 if (comboBox1.Text.Length > 0)
                 {
-                    NewCommon().SendData(comboBox1.Text, checkBox3.Checked);
+                    NewPortComm().SendData(comboBox1.Text, checkBox3.Checked);
                 }
             }
             catch (Exception ex)
@@ -503,7 +503,7 @@ namespace PrinterUpload
             PortComm port = null;
             try
             {
-                port = NewCommon();
+                port = NewPortComm();
                 foreach (DataRow dr in PageCode().Rows)
                 {
                     port.SendData(new byte[] { 12 });
